@@ -239,13 +239,13 @@ public class ScriptTests
 		Engine.Frame();
 		Assert.Equal(0, Count("rock(Clone)"));
 		quake.gameObject.SendMessage("OnTriggerEnter", Add<Collider>("wave trigger", "spawncollider"));
-		foreach (var (time, rocks) in new[] { (0.18f, 1), (1.5f, 1), (1.52f, 2), (3f, 2), (3.02f, 3), (4.5f, 3) })
+		foreach (var (time, rocks) in new[] { (0.18f, 1), (0.24f, 1), (1.5f, 1), (1.52f, 2), (3f, 2), (3.02f, 3), (4.5f, 3) })
 		{
 			RunTo(time);
 			Assert.Equal(rocks, Count("rock(Clone)"));
+			Assert.Equal(time < 0.2f, GameObject.Find("wave trigger") != null);
 		}
 		Assert.Null(speaker.played);
-		Assert.Null(GameObject.Find("wave trigger"));
 		Engine.Frame();
 		Assert.Equal(points.Select(p => p.transform.position), Engine.objects.Where(o => o.name == "rock(Clone)").Select(o => o.transform.position));
 		Assert.Same(quake.deprem, speaker.played);
