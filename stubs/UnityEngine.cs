@@ -34,14 +34,14 @@ namespace UnityEngine
 			Time.deltaTime = Time.fixedDeltaTime;
 			Time.time = ++frame * Time.fixedDeltaTime;
 			var all = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
-			foreach (var b in all.Where(b => !b.started).ToList()) { b.started = true; GameObject.Call(b, "Start", null); }
+			foreach (var b in all.Where(b => !b.started)) { b.started = true; GameObject.Call(b, "Start", null); }
 			foreach (var b in all) GameObject.Call(b, "FixedUpdate", null);
 			foreach (var b in all) GameObject.Call(b, "Update", null);
 			foreach (var r in routines.ToList())
-				if (Time.time >= r.wake - 0.001f && !(r.routine.Current is Coroutine c && !c.done)) { routines.Remove(r); Resume(r.routine, r.handle); }
+				if (Due(r.wake) && !(r.routine.Current is Coroutine c && !c.done)) { routines.Remove(r); Resume(r.routine, r.handle); }
 			GUI.tooltip = "";
 			foreach (var b in all) GameObject.Call(b, "OnGUI", null);
-			foreach (var d in doomed.Where(d => d.time <= Time.time + 0.001f).ToList()) { doomed.Remove(d); objects.Remove(d.obj); }
+			foreach (var d in doomed.Where(d => Due(d.time)).ToList()) { doomed.Remove(d); objects.Remove(d.obj); }
 			Input.click = false;
 		}
 
@@ -49,6 +49,8 @@ namespace UnityEngine
 		{
 			for (int n = (int)Math.Round(seconds / Time.fixedDeltaTime); n > 0; n--) Frame();
 		}
+
+		static bool Due(float time) => Time.time >= time - 0.001f;
 
 		internal static void Resume(IEnumerator routine, Coroutine handle)
 		{
