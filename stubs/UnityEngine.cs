@@ -12,7 +12,7 @@ namespace UnityEngine
 	{
 		public static readonly List<GameObject> objects = new();
 		static readonly List<(GameObject obj, float time)> doomed = new();
-		static readonly List<(IEnumerator routine, Coroutine handle, float wake)> routines = new();
+		internal static readonly List<(IEnumerator routine, Coroutine handle, float wake)> routines = new();
 		static int frame;
 
 		/// <summary>Starts again from an empty scene at time 0.</summary>
@@ -134,13 +134,15 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			var handle = new Coroutine();
+			var handle = new Coroutine { owner = this };
 			Engine.Resume(routine, handle);
 			return handle;
 		}
+
+		public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.handle.owner == this);
 	}
 
-	public class Coroutine { internal bool done; }
+	public class Coroutine { internal bool done; internal MonoBehaviour owner; }
 
 	public class WaitForSeconds
 	{

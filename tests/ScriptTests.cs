@@ -53,7 +53,7 @@ public class ScriptTests
 		mover.DestinationSpot = At("destination", 3).transform;
 		Engine.Frame();
 		Assert.Equal(0.15f, mover.transform.position.x, 0.0001f);
-		foreach (var (time, x) in new[] { (0.5f, 3f), (3.3f, 3f), (4.5f, 0f), (7.5f, 3f) })
+		foreach (var (time, x) in new[] { (0.5f, 3f), (3.3f, 3f), (3.8f, 0f), (4.5f, 3f) })
 		{
 			RunTo(time);
 			Assert.Equal(new Vector3(x, 0, 0), mover.transform.position);
@@ -68,16 +68,16 @@ public class ScriptTests
 		var shaker = Add<CameraShaker>();
 		shaker.cam = cam;
 		var finished = Awaited(shaker, shaker.CameraShake());
-		Assert.Equal(1 + MathF.Sin(-500) * 0.8f, cam.transform.localPosition.x, 0.0001f);
 		var swings = new float[2];
 		while (!finished() && Time.time < 20)
 		{
 			Engine.Frame();
-			var late = Time.time > 10.3f ? 1 : 0;
+			var late = Time.time > 0.15f ? 1 : 0;
 			swings[late] = Math.Max(swings[late], Math.Abs(cam.transform.localPosition.x - 1));
 		}
 		Assert.InRange(swings[0], 0.7f, 0.8f);
-		Assert.InRange(swings[1], 0.001f, 0.2f);
+		Assert.InRange(swings[1], 0.3f, 0.4f);
+		Assert.InRange(Time.time, 1.3f, 1.5f);
 		Assert.Equal(new Vector3(1, 2, 3), cam.transform.localPosition);
 		Assert.True(finished());
 	}
@@ -249,7 +249,10 @@ public class ScriptTests
 		Engine.Frame();
 		Assert.Equal(points.Select(p => p.transform.position), Engine.objects.Where(o => o.name == "rock(Clone)").Select(o => o.transform.position));
 		Assert.Same(quake.deprem, speaker.played);
+		Engine.Frame();
 		Assert.NotEqual(0f, quake.cam.transform.localPosition.x);
+		RunTo(6);
+		Assert.Equal(0f, quake.cam.transform.localPosition.x);
 	}
 
 	[Fact]

@@ -15,7 +15,7 @@ public class CameraShaker : MonoBehaviour
 	/// Moves only local x on a sine wave, then puts x back where it started.
 	/// </summary>
 	public virtual IEnumerator CameraShake () {
-		float hitTime = 10;
+		float hitTime = Time.time;
 		var originalPosition = cam.transform.localPosition.x;
 		var shake = numberOfShakes;
 		var shakeDistance = startingShakeDistance;

@@ -17,6 +17,7 @@ public class PingPongMover : MonoBehaviour
 		}
 		if(this.transform.position == OriginSpot.position){
 			Switch = false;
+			StopAllCoroutines();
 		}
 		
 		if(Switch){

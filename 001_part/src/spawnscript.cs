@@ -26,7 +26,7 @@ public class spawnscript : MonoBehaviour
 	/// decreasePercentage each cycle, giving 0.8, 0.4, 0.2 with the defaults.
 	/// </summary>
 	public virtual IEnumerator CameraShake () {
-		float hitTime = 20;
+		float hitTime = Time.time;
 		var originalPosition = cam.transform.localPosition.x;
 		var shake = numberOfShakes;
 		var shakeDistance = startingShakeDistance;
