@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class ressize : MonoBehaviour
@@ -12,7 +11,7 @@ public class ressize : MonoBehaviour
 	
 	public static void AutoResize (int screenWidth, int screenHeight){
      // Compute scale factors
-         Vector2 scale = new Vector2 (Screen.width /UnityBuiltins.parseFloat( screenWidth),Screen.height /UnityBuiltins.parseFloat( screenHeight) );
+         Vector2 scale = new Vector2 (Screen.width /(float) screenWidth,Screen.height /(float) screenHeight );
 
      // Apply
          GUI.matrix = Matrix4x4.TRS( Vector3.zero, Quaternion.identity, new Vector3(scale.x, scale.y, 1.0f) ); 

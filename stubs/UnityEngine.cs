@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine and the UnityScript runtime: only the members the game's scripts call.
+// Stand-in for the Unity engine: only the members the game's scripts call.
 // Nothing is rendered and there is no physics solver. Engine (the scene and frame loop) and Input.pointer/click
 // (the simulated pointer) are the stand-in's own.
 using System;
@@ -298,13 +298,5 @@ namespace UnityEngine
 		public static void LoadLevel(int index) { loadedLevel = index; Load(index); }
 		public static void LoadLevel(string name) => Load(name);
 		static void Load(object level) { loads.Add(level); Engine.Print("Application.LoadLevel " + level); }
-	}
-}
-
-namespace UnityScript.Lang
-{
-	public static class UnityBuiltins
-	{
-		public static float parseFloat(int value) => value;
 	}
 }
