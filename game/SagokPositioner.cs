@@ -9,11 +9,10 @@ public class SagokPositioner : MonoBehaviour
 	public virtual void Start()
 	{
 		sag = GameObject.Find("sagok");
-		float targetX = 0.9f;
 		Vector3 position = sag.transform.position;
-		float assignedX = (position.x = targetX);
+		position.x = 0.9f;
 		// Vector3 is a copied struct; writing it back moves the object.
-		Vector3 assignedPosition = (sag.transform.position = position);
+		sag.transform.position = position;
 	}
 
 	public virtual void Update()

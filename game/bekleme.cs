@@ -4,9 +4,6 @@ using System.Collections;
 [System.Serializable]
 public class bekleme : MonoBehaviour
 {
-    public bekleme()
-    {
-    }
     public virtual IEnumerator bekle()
     {
         // Pauses only the coroutine started via StartCoroutine, not the game.

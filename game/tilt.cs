@@ -13,9 +13,8 @@ public bool touchGround ;
 public virtual void Start () {}
 
 public virtual void Jump (){
-bool body = true;
 // Jumps only when grounded, then clears the flag, so the next jump waits for a collision.
-if(touchGround == body)
+if(touchGround)
 {
 	// Default force is 10 × 70 = 700 upward.
 	rigidbody.AddForce(Vector3.up * jumpSpeed * 70);
