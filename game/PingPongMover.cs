@@ -23,7 +23,7 @@ public class PingPongMover : MonoBehaviour
 		if(Switch){
 			// On the return leg, every physics step starts another coroutine. Each moves one Speed
 			// step after 3 s.
-			StartCoroutine(example());
+			StartCoroutine(StepTowardOrigin());
 		}
 		else{
 			// Speed is distance per physics step: 0.15 at the default 0.02 s step is 7.5 units per
@@ -32,7 +32,7 @@ public class PingPongMover : MonoBehaviour
 		}
 }
 	
-	public virtual IEnumerator example () {
+	public virtual IEnumerator StepTowardOrigin () {
 		yield return new WaitForSeconds (3);
 		this.transform.position = Vector3.MoveTowards(this.transform.position, OriginSpot.position, Speed);
 	}
