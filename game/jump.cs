@@ -13,13 +13,13 @@ public class jump : MonoBehaviour
     
     public virtual Rect ResizeGUI (Rect _rect) {
         // At 1600x1200 the rect 600,360,110,130 becomes 1200,720,220,260.
-        float FilterX = _rect.width  / 800;  // 800 is the original GUI design horizontal resolution
-        float rectX = FilterX * Screen.width;
-        float FilterY = _rect.height / 600;  // 600 is the original GUI design vertical resolution
-        float rectY = FilterY * Screen.height;
+        float widthFraction = _rect.width  / 800;  // 800 is the original GUI design horizontal resolution
+        float rectWidth = widthFraction * Screen.width;
+        float heightFraction = _rect.height / 600;  // 600 is the original GUI design vertical resolution
+        float rectHeight = heightFraction * Screen.height;
         float rectLeft = _rect.x  / 800  * Screen.width;
         float rectTop = _rect.y  / 600 * Screen.height;
  
-        return new Rect( rectLeft, rectTop, rectX , rectY);
+        return new Rect( rectLeft, rectTop, rectWidth , rectHeight);
     }
 }
